@@ -246,11 +246,11 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             radioGroup1.Properties.BorderStyle = BorderStyles.NoBorder;
             radioGroup1.Properties.Items.AddRange(new RadioGroupItem[]
             {
-                new RadioGroupItem("", ""),
-                new RadioGroupItem("", ""),
-                new RadioGroupItem("", ""),
-                new RadioGroupItem("", ""),
-                new RadioGroupItem("", "")
+                new RadioGroupItem("None", "None"),
+                new RadioGroupItem("Daily", "Daily"),
+                new RadioGroupItem("Weekly", "Weekly"),
+                new RadioGroupItem("Monthly", "Monthly"),
+                new RadioGroupItem("Yearly", "Yearly")
             });
             radioGroup1.Size = new Size(353, 21);
             radioGroup1.TabIndex = 51;
@@ -261,7 +261,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             labelControl3.Name = "";
             labelControl3.Size = new Size(47, 13);
             labelControl3.TabIndex = 50;
-            labelControl3.Text = "";
+            labelControl3.Text = "Schedule:";
             //
             // panel2
             //
@@ -305,7 +305,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             labelControl2.Name = "";
             labelControl2.Size = new Size(197, 13);
             labelControl2.TabIndex = 44;
-            labelControl2.Text = "";
+            labelControl2.Text = "Maximum number of differential backups:";
             //
             // label1
             //
@@ -315,7 +315,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             label1.Name = "";
             label1.Size = new Size(116, 16);
             label1.TabIndex = 42;
-            label1.Text = "";
+            label1.Text = "Schedule Backup";
             //
             // linkLabel2
             //
@@ -325,7 +325,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             linkLabel2.Size = new Size(54, 13);
             linkLabel2.TabIndex = 41;
             linkLabel2.TabStop = true;
-            linkLabel2.Text = "";
+            linkLabel2.Text = "&Browse...";
             //
             // label2
             //
@@ -334,7 +334,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             label2.Name = "";
             label2.Size = new Size(338, 13);
             label2.TabIndex = 40;
-            label2.Text = "";
+            label2.Text = "Schedule InfoFlo Backup to automatically run at predefined intervals.";
             //
             // pictureBox1
             //
@@ -356,7 +356,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             simpleButton2.Name = "";
             simpleButton2.Size = new Size(136, 29);
             simpleButton2.TabIndex = 38;
-            simpleButton2.Text = "";
+            simpleButton2.Text = "&Save";
             //
             // labelControl1
             //
@@ -364,7 +364,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             labelControl1.Name = "";
             labelControl1.Size = new Size(91, 13);
             labelControl1.TabIndex = 36;
-            labelControl1.Text = "";
+            labelControl1.Text = "Destination Folder:";
             //
             // panel4
             //

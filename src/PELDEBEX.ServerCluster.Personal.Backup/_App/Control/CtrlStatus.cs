@@ -6,7 +6,6 @@ using System.Threading;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Microsoft.Extensions.Logging;
-using PELDEBEX.Client.FormLibrary;
 using PELDEBEX.Client.Language;
 using PELDEBEX.Utils.Common;
 #pragma warning disable 1591

@@ -39,7 +39,7 @@ namespace Launcher
 
 			try
 			{
-				var language = string.Format(@"language\{0}.txt", Path.DirectorySeparatorChar);
+				var language = string.Format("language{0}", Path.DirectorySeparatorChar);
 				LanguageService.Initialize("PeldeTro.Backup.App", language);
 				var context = ContextRegistry.GetContext();
 

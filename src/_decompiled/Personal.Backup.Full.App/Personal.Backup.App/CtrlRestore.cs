@@ -11,6 +11,7 @@ using DevExpress.XtraTreeList.Nodes;
 using Microsoft.Extensions.Logging;
 using PELDEBEX.Client.Language;
 using PELDEBEX.Library.FormLibrary;
+using PELDEBEX.Library.XML;
 using PELDEBEX.Utils.Common;
 
 namespace PELDEBEX.ServerCluster.Personal.Backup;

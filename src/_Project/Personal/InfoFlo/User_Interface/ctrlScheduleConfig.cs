@@ -15,7 +15,7 @@ using PELDEBEX.Library.Schedule;
 
 namespace PELDEBEX.ServerCluster.Personal.Backup
 {
-    public class ctrlScheduleConfig : XtraUserControl
+    public class CtrlScheduleConfig : XtraUserControl
     {
         private XtraTabControl m_xtraTabControl;
         private XtraTabPage m_xtraTabPageDaily;
@@ -81,7 +81,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
         private DateEdit m_dateEditYearly2;
         private IContainer components = null;
 
-        public ctrlScheduleConfig()
+        public CtrlScheduleConfig()
         {
             InitializeComponent();
         }
@@ -894,6 +894,10 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
         {
             get
             {
+                if (!m_xtraTabControl.Enabled)
+                {
+                    return null;
+                }
                 if (m_xtraTabControl.SelectedTabPage == m_xtraTabPageDaily)
                 {
                     var time = (DateTime)m_timeEditDailyStartTime.EditValue;
