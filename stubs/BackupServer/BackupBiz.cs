@@ -18,7 +18,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Server
         private readonly IRestoreConfigurationDao _restoreConfigurationDao;
         private readonly List<BackupProgress> _progresses = new List<BackupProgress>();
         private CancellationTokenSource _cancellation = new CancellationTokenSource();
-        private Task _job = Task.FromResult(0);
+        private Task _job = Task.CompletedTask;
 
         public BackupBiz(DataFolder dataFolder, IRestoreDao restoreDao, IRestoreConfigurationDao restoreConfigurationDao)
         {

@@ -12,20 +12,18 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum BorderStyles { Default, NoBorder, HotFlat }
 
-    public enum ButtonPredefines { Ellipsis, Combo }
+    public enum ButtonPredefines { Combo }
 
+    /// <summary>A button of an editor; the editors here draw their own.</summary>
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis)
+        public EditorButton()
         {
         }
 
         public EditorButton(ButtonPredefines kind)
         {
-            Kind = kind;
         }
-
-        public ButtonPredefines Kind { get; }
     }
 
     public class RadioGroupItem
@@ -43,13 +41,10 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue)
+        public ChangingEventArgs(object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
-
-        public object OldValue { get; }
 
         public object NewValue { get; }
     }
@@ -346,7 +341,7 @@ namespace DevExpress.XtraEditors
 
         private bool IsCancelled(decimal value)
         {
-            var args = new ChangingEventArgs(_value, value);
+            var args = new ChangingEventArgs(value);
             EditValueChanging?.Invoke(this, args);
             return args.Cancel;
         }

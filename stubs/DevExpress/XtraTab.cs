@@ -15,13 +15,10 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : System.EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        public TabPageChangedEventArgs(XtraTabPage page)
         {
-            PrevPage = prevPage;
             Page = page;
         }
-
-        public XtraTabPage PrevPage { get; }
 
         public XtraTabPage Page { get; }
     }
@@ -137,9 +134,8 @@ namespace DevExpress.XtraTab
             var page = SelectedTabPage;
             if (page != _selectedPage)
             {
-                var prevPage = _selectedPage;
                 _selectedPage = page;
-                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prevPage, page));
+                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(page));
             }
         }
 

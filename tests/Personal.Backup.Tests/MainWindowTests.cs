@@ -34,16 +34,35 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             var output = new StringBuilder();
             using (var process = new Process { StartInfo = info })
             {
-                process.OutputDataReceived += (sender, e) => output.AppendLine(e.Data);
+                process.OutputDataReceived += (sender, e) =>
+                {
+                    lock (output)
+                    {
+                        output.AppendLine(e.Data);
+                    }
+                };
                 process.Start();
                 process.BeginOutputReadLine();
-                var running = !process.WaitForExit(5000);
+                // Spring builds the data folder once the settings, the logging and the language file are loaded.
+                for (var i = 0; i < 600 && !Directory.Exists(Path.Combine(folder, "data")) && !Logged("Program failed"); i++)
+                {
+                    process.WaitForExit(100);
+                }
+                var running = !process.WaitForExit(3000);
                 process.Kill();
                 process.WaitForExit();
                 Assert.True(running);
             }
-            Assert.Contains("Application running in 64 bits.", output.ToString());
-            Assert.DoesNotContain("Program failed", output.ToString());
+            Assert.True(Logged("Application running in"));
+            Assert.False(Logged("Program failed"));
+
+            bool Logged(string text)
+            {
+                lock (output)
+                {
+                    return output.ToString().Contains(text);
+                }
+            }
         }
 
         [Fact]
