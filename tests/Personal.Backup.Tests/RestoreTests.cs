@@ -17,9 +17,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
     public class RestoreTests
     {
         /// <summary>
-        /// A full backup of the folder into a new target, then a differential of a.txt changed; returns the target.
+        /// A full backup of the folder into a new target, then a differential of a.txt changed; returns the two backup files.
         /// </summary>
-        private static string BackUpTwice(FrmMain form, string source)
+        private static string[] BackUpTwice(FrmMain form, string source)
         {
             var target = NewFolder();
             Go(form, source, target, differential: true);
@@ -28,7 +28,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             File.SetLastWriteTimeUtc(Path.Combine(source, "a.txt"), DateTime.UtcNow.AddMinutes(1));
             Go(form, source, target, differential: true);
             WaitForBackup(form, source, target);
-            return target;
+            return Directory.GetFiles(target, "*.bak").OrderBy(file => file).ToArray();
         }
 
         private static List<object[]> Rows(CtrlRestore restore)
@@ -44,6 +44,19 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             list.Selection.Add(list.Nodes.Cast<TreeListNode>().Single(node => Equals(node.GetValue(Field<TreeListColumn>(restore, "colDestination")), backup)));
         }
 
+        /// <summary>
+        /// Restores the backup from the Restore tab and waits until the Status tab's log ends.
+        /// </summary>
+        private static void RestoreNow(FrmMain form, string backup, string output)
+        {
+            var restore = SelectTab<CtrlRestore>(form, "tpRestore", "m_CtrlRestore");
+            Select(restore, backup);
+            Log(form).Text = string.Empty;
+            Field<SimpleButton>(restore, "btnRestore").PerformClick();
+            Assert.Equal(Field<XtraTabPage>(form, "tpStatus"), Field<XtraTabControl>(form, "tcMain").SelectedTabPage);
+            WaitForLog(form, "开始恢复到 " + output, "恢复完成：");
+        }
+
         [Fact]
         public void RestoreNowExtractsTheFullAndTheDifferentialPointIntoTheConfiguredFolder()
         {
@@ -52,8 +65,8 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 var source = NewFolder("a.txt", "sub/b.txt");
                 var output = NewFolder();
                 var form = MainWindow();
-                var target = BackUpTwice(form, source);
-                var backups = Directory.GetFiles(target, "*.bak").OrderBy(file => file).ToArray();
+                var backups = BackUpTwice(form, source);
+                var target = Path.GetDirectoryName(backups[0]);
                 Get<IRestoreConfigurationDao>("RestoreConfigurationDao").Save(new RestoreConfiguration { RestoreDir = output });
 
                 var restore = SelectTab<CtrlRestore>(form, "tpRestore", "m_CtrlRestore");
@@ -61,19 +74,11 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 Assert.Equal(new object[] { "Yes", null, backups[0], new FileInfo(backups[0]).Length, RestoreStatus.Waiting }, rows[0].Skip(1));
                 Assert.Equal(new object[] { "No", backups[0], backups[1] }, rows[1].Skip(1).Take(3));
 
-                Select(restore, backups[0]);
-                Log(form).Text = string.Empty;
-                Field<SimpleButton>(restore, "btnRestore").PerformClick();
-                Assert.Equal(Field<XtraTabPage>(form, "tpStatus"), Field<XtraTabControl>(form, "tcMain").SelectedTabPage);
-                WaitForLog(form, "开始恢复到 " + output, "恢复完成：");
+                RestoreNow(form, backups[0], output);
                 Assert.Equal("text of a.txt", File.ReadAllText(Path.Combine(output, "a.txt")));
                 Assert.Equal("text of sub/b.txt", File.ReadAllText(Path.Combine(output, "sub", "b.txt")));
 
-                restore = SelectTab<CtrlRestore>(form, "tpRestore", "m_CtrlRestore");
-                Select(restore, backups[1]);
-                Log(form).Text = string.Empty;
-                Field<SimpleButton>(restore, "btnRestore").PerformClick();
-                WaitForLog(form, "开始恢复到 " + output, "恢复完成：");
+                RestoreNow(form, backups[1], output);
                 Assert.Equal("changed", File.ReadAllText(Path.Combine(output, "a.txt")));
             });
         }
@@ -85,13 +90,11 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             {
                 var source = NewFolder("a.txt");
                 var form = MainWindow();
-                var target = BackUpTwice(form, source);
-                var full = Directory.GetFiles(target, "*.bak").OrderBy(file => file).First();
-                var differential = Directory.GetFiles(target, "*.bak").OrderBy(file => file).Last();
-                File.Delete(full);
+                var backups = BackUpTwice(form, source);
+                File.Delete(backups[0]);
 
                 var restore = SelectTab<CtrlRestore>(form, "tpRestore", "m_CtrlRestore");
-                Select(restore, differential);
+                Select(restore, backups[1]);
                 Assert.Equal(new[] { "目标文件夹中没有备份文件。" }, Answering(Field<SimpleButton>(restore, "btnRestore").PerformClick));
                 Assert.Equal(Field<XtraTabPage>(form, "tpRestore"), Field<XtraTabControl>(form, "tcMain").SelectedTabPage);
             });
@@ -104,7 +107,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             {
                 var source = NewFolder("a.txt");
                 var form = MainWindow();
-                var target = BackUpTwice(form, source);
+                var target = Path.GetDirectoryName(BackUpTwice(form, source)[0]);
                 var moved = NewFolder();
                 foreach (var file in Directory.GetFiles(target))
                 {
@@ -143,8 +146,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             {
                 var source = NewFolder("a.txt");
                 var form = MainWindow();
-                var target = BackUpTwice(form, source);
-                var backup = Directory.GetFiles(target, "*.bak").OrderBy(file => file).Last();
+                var backup = BackUpTwice(form, source)[1];
 
                 var restore = SelectTab<CtrlRestore>(form, "tpRestore", "m_CtrlRestore");
                 Select(restore, backup);
