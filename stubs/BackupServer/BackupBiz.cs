@@ -165,7 +165,10 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Server
                         var entry = zip.Entries[i];
                         var path = Path.Combine(folder, entry.FullName);
                         Directory.CreateDirectory(Path.GetDirectoryName(path));
-                        entry.ExtractToFile(path, true);
+                        if (entry.Name.Length > 0)
+                        {
+                            entry.ExtractToFile(path, true);
+                        }
                         Report(new BackupProgress { Percentage = (i + 1) * 100 / zip.Entries.Count, Message = entry.FullName });
                     }
                 }

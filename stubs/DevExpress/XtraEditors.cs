@@ -396,6 +396,7 @@ namespace DevExpress.XtraEditors
     public class RadioGroup : FlowLayoutPanel
     {
         private int _selectedIndex = -1;
+        private object _editValue;
 
         public RadioGroup()
         {
@@ -409,7 +410,11 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get => _selectedIndex < 0 ? null : Properties.Items[_selectedIndex].Value;
-            set => SelectedIndex = Properties.Items.FindIndex(item => Equals(item.Value, value));
+            set
+            {
+                _editValue = value;
+                SelectedIndex = Properties.Items.FindIndex(item => Equals(item.Value, value));
+            }
         }
 
         public int SelectedIndex
@@ -445,6 +450,7 @@ namespace DevExpress.XtraEditors
                 };
                 Controls.Add(button);
             }
+            EditValue = _editValue;
         }
     }
 

@@ -115,7 +115,13 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 }
                 var backups = Directory.GetFiles(moved, "*.bak").OrderBy(file => file).ToArray();
                 var zip = Path.Combine(NewFolder(), "plain.zip");
-                ZipFile.CreateFromDirectory(source, zip);
+                var text = Path.Combine(source, "a.txt");
+                using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+                {
+                    archive.CreateEntry("inner/");
+                    archive.CreateEntryFromFile(text, "inner/n.txt");
+                    archive.CreateEntryFromFile(text, "a.txt");
+                }
                 File.Delete(backups[0] + ".meta");
 
                 var restore = SelectTab<CtrlRestore>(form, "tpRestore", "m_CtrlRestore");
@@ -126,7 +132,6 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 Assert.Empty(Choosing(zip, dialog, open.PerformClick));
                 Assert.Empty(Choosing(backups[1], dialog, open.PerformClick));
                 Assert.Equal(new[] { $"找不到文件 {backups[0]}.meta。" }, Choosing(backups[0], dialog, open.PerformClick));
-                var text = Path.Combine(source, "a.txt");
                 Assert.Equal(new[] { $"无效的文件 {text}。" }, Choosing(text, dialog, open.PerformClick));
 
                 var rows = Rows(restore);
@@ -136,6 +141,12 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 var stored = Get<IRestoreDao>("RestoreDao").LoadAll().Select(point => point.Destination).ToList();
                 Assert.Contains(backups[1], stored);
                 Assert.Contains(zip, stored);
+
+                var output = NewFolder();
+                Get<IRestoreConfigurationDao>("RestoreConfigurationDao").Save(new RestoreConfiguration { RestoreDir = output });
+                RestoreNow(form, zip, output);
+                Assert.Equal("changed", File.ReadAllText(Path.Combine(output, "inner", "n.txt")));
+                Assert.True(File.Exists(Path.Combine(output, "a.txt")));
             });
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using PELDEBEX.Library.Schedule;
 using Xunit;
@@ -49,6 +50,8 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 Assert.Equal(source, SourceBox(control).Text);
                 Assert.Equal(target, targetBox.Text);
                 Assert.Equal(4, Field<SpinEdit>(control, "spinEdit1").Value);
+                Assert.True(((RadioButton)Field<RadioGroup>(control, "radioGroup1").Controls[0]).Checked);
+                Assert.Null(Field<CtrlScheduleConfig>(control, "_ctrlScheduleConfig").Schedule);
 
                 targetBox.Text = "";
                 Assert.Equal(new[] { "参数未设置，请完成参数设置后保存。" }, Save(control));

@@ -238,7 +238,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             //
             // radioGroup1
             //
-            radioGroup1.EditValue = "";
+            radioGroup1.EditValue = "None";
             radioGroup1.Location = new Point(131, 360);
             radioGroup1.Name = "";
             radioGroup1.Properties.Appearance.BackColor = Color.Transparent;
