@@ -76,6 +76,10 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
         /// </summary>
         private void InitializeTexts()
         {
+            lblTitle.Text = LanguageService.GetString("T_BackupNow_lblTitle");
+            lblDescription.Text = LanguageService.GetString("T_BackupNow_lblDescription");
+            chkForceFullBackup.Properties.Caption = LanguageService.GetString("T_BackupNow_chkForceFullBackup");
+            lblDifferentialsNumber.Text = LanguageService.GetString("T_BackupNow_lblDifferentialsNumber");
             lblSelectFolder.Text = LanguageService.GetString("T_BackupNow_lblSelectFolder");
             linkChangeBackupDir.Text = LanguageService.GetString("T_BackupNow_linkChangeBackupDir");
             btnGo.Text = LanguageService.GetString("T_BackupNow_btnGo");

@@ -71,7 +71,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
         private void CheckStatus()
         {
-            while (true)
+            while (!IsDisposed)
             {
                 BackupState backupState;
 
@@ -81,7 +81,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                 }
                 catch (Exception exception)
                 {
-                    Enabled = false;
+                    ChangeStatus(null);
 
                     m_logger.Error("Error on load backup configuration.", exception);
 
@@ -98,6 +98,10 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
         private void ChangeStatusInvoke(BackupState backupState)
         {
+            // disabled while the state can't be had, enabled again once it can
+            Enabled = backupState != null;
+            if (backupState == null) return;
+
             StringBuilder statusTemp = new StringBuilder();
 
             foreach (BackupProgress progress in backupState.BackupProgresses)
@@ -141,7 +145,15 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                 if (m_changeSatus == null)
                     m_changeSatus = ChangeStatusInvoke;
 
-                Invoke(m_changeSatus, backupState);
+                try
+                {
+                    Invoke(m_changeSatus, backupState);
+                }
+                catch (InvalidOperationException)
+                {
+                    // the control is closed: the loop ends with it
+                    if (IsHandleCreated) throw;
+                }
             }
             else
                 ChangeStatusInvoke(backupState);

@@ -114,18 +114,28 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Server
         public Guid Add(IScheduleTask<BackupConfiguration> task)
         {
             task.Id = Guid.NewGuid();
-            Update(task);
+            Store(task, true);
             return task.Id;
         }
 
         public void Update(IScheduleTask<BackupConfiguration> task)
         {
+            Store(task, false);
+        }
+
+        /// <summary>
+        /// Update stores only a task that is stored already: one that was deleted stays deleted.
+        /// </summary>
+        private void Store(IScheduleTask<BackupConfiguration> task, bool add)
+        {
             lock (_dataFolder)
             {
                 var tasks = Load();
-                tasks.RemoveAll(item => item.Id == task.Id);
-                tasks.Add(task);
-                _dataFolder.Save("schedules", tasks);
+                if (tasks.RemoveAll(item => item.Id == task.Id) > 0 || add)
+                {
+                    tasks.Add(task);
+                    _dataFolder.Save("schedules", tasks);
+                }
             }
         }
 

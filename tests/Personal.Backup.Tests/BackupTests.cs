@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using PELDEBEX.Library.XML;
@@ -33,6 +36,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 }
                 SelectTab<CtrlHome>(form, "tpHome", "m_CtrlHome");
                 var backupNow = SelectTab<CtrlBackupNow>(form, "tpBackupNow", "m_CtrlBackupNow");
+                Assert.Equal(new[] { "立即备份", "马上备份所选的文件夹。", "强制完全备份", "差异备份的最大数量：" },
+                    new[] { Field<Label>(backupNow, "lblTitle").Text, Field<Label>(backupNow, "lblDescription").Text,
+                        Field<CheckEdit>(backupNow, "chkForceFullBackup").Properties.Caption, Field<LabelControl>(backupNow, "lblDifferentialsNumber").Text });
                 Assert.Equal(source, SourceBox(backupNow).Text);
                 Assert.Equal(target, Field<TextEdit>(backupNow, "txtTargetFolder").Text);
             });
@@ -113,6 +119,55 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 WaitForBackup(form, source, target, "Error 要备份的文件夹不存在：" + source);
                 Assert.Empty(Directory.GetFiles(target));
             });
+        }
+
+        /// <summary>
+        /// A backup service whose first GetState fails, as in a short outage.
+        /// </summary>
+        private class OutageBackupBiz : IBackupBiz
+        {
+            public int Calls;
+
+            public void BackupAsync(BackupConfiguration backupConfiguration) { }
+
+            public void RestoreAsync(IList<string> files) { }
+
+            public BackupState GetState()
+            {
+                if (Interlocked.Increment(ref Calls) == 1)
+                {
+                    throw new InvalidOperationException("outage");
+                }
+                return new BackupState();
+            }
+
+            public void Cancel() { }
+        }
+
+        [Fact]
+        public void TheStatusIsEnabledAgainAfterAnOutageAndStopsPollingWhenClosed()
+        {
+            var backupBiz = new OutageBackupBiz();
+            var errors = new List<object>();
+            UnhandledExceptionEventHandler unhandled = (sender, e) => errors.Add(e.ExceptionObject);
+            AppDomain.CurrentDomain.UnhandledException += unhandled;
+            Form window = null;
+            CtrlStatus status = null;
+            Run(() =>
+            {
+                window = new Form();
+                status = new CtrlStatus(backupBiz);
+                window.Controls.Add(status);
+                window.Show();
+                status.LoadData();
+            });
+            Assert.True(SpinWait.SpinUntil(() => backupBiz.Calls >= 3, 10000));
+            Run(() => Assert.True(status.Enabled));
+
+            Run(window.Dispose);
+            Assert.True(Field<Thread>(status, "_thread").Join(5000));
+            AppDomain.CurrentDomain.UnhandledException -= unhandled;
+            Assert.Empty(errors);
         }
     }
 }

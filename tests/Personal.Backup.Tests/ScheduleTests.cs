@@ -110,7 +110,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
         }
 
         [Fact]
-        public void NoneThenSaveDeletesTheTask()
+        public void NoneThenSaveDeletesTheTaskAndALaterScheduleIsStoredAgain()
         {
             Run(() =>
             {
@@ -124,6 +124,10 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 radio.SelectedIndex = 0;
                 Assert.Equal(new[] { "保存成功。" }, Save(control));
                 Assert.Empty(Dao.LoadAll());
+
+                radio.SelectedIndex = (int)ScheduleType.Daily;
+                Save(control);
+                Assert.Single(Dao.LoadAll());
             });
         }
 

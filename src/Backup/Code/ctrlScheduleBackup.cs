@@ -87,6 +87,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             {
                 if (m_scheduleTask.Id != Guid.Empty)
                     m_backupScheduleDao.Delete(m_scheduleTask.Id);
+                m_scheduleTask.Id = Guid.Empty;
                 return;
             }
             m_scheduleTask.Schedule = schedule;

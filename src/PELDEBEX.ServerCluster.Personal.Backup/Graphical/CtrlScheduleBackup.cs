@@ -79,6 +79,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                 if (_task.Id != Guid.Empty)
                 {
                     _backupScheduleDao.Delete(_task.Id);
+                    _task.Id = Guid.Empty;
                 }
             }
             else

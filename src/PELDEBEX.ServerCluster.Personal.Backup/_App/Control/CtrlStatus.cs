@@ -71,7 +71,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
         private void LoopLoadData()
         {
-            while (true)
+            while (!IsDisposed)
             {
                 BackupState state;
 
@@ -87,7 +87,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                 }
                 catch (Exception ex)
                 {
-                    Enabled = false;
+                    Display(null);
                     Logger.LogError(ex, @"LoadData");
                     Thread.Sleep(TimeSpan.FromSeconds(1));
                     continue;
@@ -101,6 +101,13 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
         private void DisplayCore(BackupState e)
         {
+            // 取不到状态时禁用，取到后再启用
+            Enabled = e != null;
+            if (e == null)
+            {
+                return;
+            }
+
             var sb = new StringBuilder();
 
             foreach (var progress in e.BackupProgresses)
@@ -154,7 +161,15 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                     _displayAction = DisplayCore;
                 }
 
-                Invoke(_displayAction, backupState);
+                try
+                {
+                    Invoke(_displayAction, backupState);
+                }
+                catch (InvalidOperationException) when (!IsHandleCreated)
+                {
+                    // 控件已关闭：循环随之结束
+                }
+
                 return;
             }
 
