@@ -25,25 +25,25 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
         private IScheduleTask<BackupConfiguration> _task;
 
         private IContainer components = null;
-        private PanelControl panel5;
-        private RadioGroup radioGroup1;
-        private LabelControl labelControl3;
-        private PanelControl panel2;
-        private TextEdit textEdit2;
-        private PanelControl panel1;
-        private PanelControl panel3;
-        private PanelControl panel6;
-        private LabelControl labelControl2;
-        private Label label1;
-        private LinkLabel linkLabel2;
-        private Label label2;
-        private PictureBox pictureBox1;
-        private SimpleButton simpleButton2;
-        private FolderBrowserDialog folderBrowserDialog1;
-        private LabelControl labelControl1;
-        private PanelControl panel4;
-        private SpinEdit spinEdit1;
-        private XtraScrollableControl xtraScrollableControl1;
+        private PanelControl pnlSeparatorBottom;
+        private RadioGroup radioScheduleType;
+        private LabelControl lblSchedule;
+        private PanelControl pnlScheduleContainer;
+        private TextEdit txtTargetFolder;
+        private PanelControl pnlSeparatorTop;
+        private PanelControl pnlSeparatorSchedule;
+        private PanelControl pnlSeparatorMiddle;
+        private LabelControl lblDifferentialsNumber;
+        private Label lblTitle;
+        private LinkLabel linkChangeBackupDir;
+        private Label lblDescription;
+        private PictureBox picIcon;
+        private SimpleButton btnSave;
+        private FolderBrowserDialog folderBrowserDialog;
+        private LabelControl lblSelectFolder;
+        private PanelControl pnlConfigContainer;
+        private SpinEdit numDiffsNumber;
+        private XtraScrollableControl scrollableControl;
 
         public CtrlScheduleBackup(IBackupScheduleDao backupScheduleDao, IBackupConfigurationDao backupConfigurationDao)
         {
@@ -57,19 +57,19 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
         private void SetupEventHandler()
         {
-            radioGroup1.SelectedIndexChanged += RadioGroup1_SelectedIndexChanged;
-            simpleButton2.Click += SimpleButton2_Click;
-            linkLabel2.Click += LinkLabel2_Click;
-            spinEdit1.EditValueChanging += SpinEdit1_EditValueChanging;
+            radioScheduleType.SelectedIndexChanged += RadioScheduleType_SelectedIndexChanged;
+            btnSave.Click += BtnSave_Click;
+            linkChangeBackupDir.Click += LinkChangeBackupDir_Click;
+            numDiffsNumber.EditValueChanging += NumDiffsNumber_EditValueChanging;
         }
 
-        private void SimpleButton2_Click(object sender, EventArgs e)
+        private void BtnSave_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(textEdit2.Text.Trim()))
+            if (string.IsNullOrEmpty(txtTargetFolder.Text.Trim()))
             {
-                var message   = LanguageService.GetString(LanguageCategoryStringResources.id_2670); //参数未设置，请完成参数设置后保存。
-                var __messger = LanguageService.GetString(LanguageCategoryStringResources.id_2387); //提示
-                PELDEBEXMessageBox.Show(message, __messger, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                var message = LanguageService.GetString(LanguageCategoryStringResources.id_2670); //参数未设置，请完成参数设置后保存。
+                var caption = LanguageService.GetString(LanguageCategoryStringResources.id_2387); //提示
+                PELDEBEXMessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -86,9 +86,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             {
                 _task.Schedule = schedule;
                 var config = _ctrlServerConfig.BackupConfiguration;
-                config.TargetDir                     = textEdit2.Text;
+                config.TargetDir                     = txtTargetFolder.Text;
                 config.ForceFullBackup               = false;
-                config.MaximumDifferential           = (int)spinEdit1.Value;
+                config.MaximumDifferential           = (int)numDiffsNumber.Value;
                 _task.Data                           = config;
                 if (_task.Id == Guid.Empty)
                 {
@@ -100,25 +100,25 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                 }
             }
 
-            var message2 = LanguageService.GetString(LanguageCategoryStringResources.id_558); //保存成功。
-            var _messger = LanguageService.GetString(LanguageCategoryStringResources.id_502); //确认
-            MessageBox.Show(message2, _messger, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            var savedMessage = LanguageService.GetString(LanguageCategoryStringResources.id_558); //保存成功。
+            var savedCaption = LanguageService.GetString(LanguageCategoryStringResources.id_502); //确认
+            MessageBox.Show(savedMessage, savedCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        private void LinkLabel2_Click(object sender, EventArgs e)
+        private void LinkChangeBackupDir_Click(object sender, EventArgs e)
         {
-            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                textEdit2.Text = folderBrowserDialog1.SelectedPath;
+                txtTargetFolder.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
-        private void RadioGroup1_SelectedIndexChanged(object sender, EventArgs e)
+        private void RadioScheduleType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _ctrlScheduleConfig.LoadData((ScheduleType)radioGroup1.SelectedIndex);
+            _ctrlScheduleConfig.LoadData((ScheduleType)radioScheduleType.SelectedIndex);
         }
 
-        private void SpinEdit1_EditValueChanging(object sender, ChangingEventArgs e)
+        private void NumDiffsNumber_EditValueChanging(object sender, ChangingEventArgs e)
         {
             if (decimal.TryParse(e.NewValue.ToString(), out var num))
             {
@@ -142,9 +142,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                                         Dock = DockStyle.Fill
                                     };
 
-            panel4.Controls.Add(_ctrlServerConfig);
-            panel2.Controls.Add(_ctrlScheduleConfig);
-            RadioGroup1_SelectedIndexChanged(this, EventArgs.Empty);
+            pnlConfigContainer.Controls.Add(_ctrlServerConfig);
+            pnlScheduleContainer.Controls.Add(_ctrlScheduleConfig);
+            RadioScheduleType_SelectedIndexChanged(this, EventArgs.Empty);
         }
 
         public void LoadData()
@@ -167,22 +167,22 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             catch (Exception ex)
             {
                 var message = LanguageService.GetString(LanguageCategoryStringResources.id_50); //加载配置失败,请与客服人员联系。
-                var _message2 = LanguageService.GetString(LanguageCategoryStringResources.id_368); //异常
+                var caption = LanguageService.GetString(LanguageCategoryStringResources.id_368); //异常
                 Enabled = false;
-                PELDEBEXMessageBox.Show(message, _message2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                PELDEBEXMessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Logger.LogError(ex, "加载备份配置信息失败。");
                 return;
             }
 
             Enabled                    = true;
             _ctrlServerConfig.BackupConfiguration = config;
-            textEdit2.Text             = config.TargetDir;
-            spinEdit1.Value            = config.MaximumDifferential;
+            txtTargetFolder.Text       = config.TargetDir;
+            numDiffsNumber.Value       = config.MaximumDifferential;
 
             var schedule = _task.Schedule;
             if (schedule != null)
             {
-                radioGroup1.SelectedIndex = (int)schedule.Type;
+                radioScheduleType.SelectedIndex = (int)schedule.Type;
                 _ctrlScheduleConfig.LoadData(schedule);
             }
         }
@@ -198,54 +198,54 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
         private void InitializeComponent()
         {
-            panel5 = new PanelControl();
-            radioGroup1 = new RadioGroup();
-            labelControl3 = new LabelControl();
-            panel2 = new PanelControl();
-            textEdit2 = new TextEdit();
-            panel1 = new PanelControl();
-            panel3 = new PanelControl();
-            panel6 = new PanelControl();
-            labelControl2 = new LabelControl();
-            label1 = new Label();
-            linkLabel2 = new LinkLabel();
-            label2 = new Label();
-            pictureBox1 = new PictureBox();
-            simpleButton2 = new SimpleButton();
-            folderBrowserDialog1 = new FolderBrowserDialog();
-            labelControl1 = new LabelControl();
-            panel4 = new PanelControl();
-            spinEdit1 = new SpinEdit();
-            xtraScrollableControl1 = new XtraScrollableControl();
-            ((ISupportInitialize)panel5).BeginInit();
-            ((ISupportInitialize)radioGroup1.Properties).BeginInit();
-            ((ISupportInitialize)panel2).BeginInit();
-            ((ISupportInitialize)textEdit2.Properties).BeginInit();
-            ((ISupportInitialize)panel1).BeginInit();
-            ((ISupportInitialize)panel3).BeginInit();
-            ((ISupportInitialize)panel6).BeginInit();
-            ((ISupportInitialize)pictureBox1).BeginInit();
-            ((ISupportInitialize)panel4).BeginInit();
-            ((ISupportInitialize)spinEdit1.Properties).BeginInit();
-            xtraScrollableControl1.SuspendLayout();
+            pnlSeparatorBottom = new PanelControl();
+            radioScheduleType = new RadioGroup();
+            lblSchedule = new LabelControl();
+            pnlScheduleContainer = new PanelControl();
+            txtTargetFolder = new TextEdit();
+            pnlSeparatorTop = new PanelControl();
+            pnlSeparatorSchedule = new PanelControl();
+            pnlSeparatorMiddle = new PanelControl();
+            lblDifferentialsNumber = new LabelControl();
+            lblTitle = new Label();
+            linkChangeBackupDir = new LinkLabel();
+            lblDescription = new Label();
+            picIcon = new PictureBox();
+            btnSave = new SimpleButton();
+            folderBrowserDialog = new FolderBrowserDialog();
+            lblSelectFolder = new LabelControl();
+            pnlConfigContainer = new PanelControl();
+            numDiffsNumber = new SpinEdit();
+            scrollableControl = new XtraScrollableControl();
+            ((ISupportInitialize)pnlSeparatorBottom).BeginInit();
+            ((ISupportInitialize)radioScheduleType.Properties).BeginInit();
+            ((ISupportInitialize)pnlScheduleContainer).BeginInit();
+            ((ISupportInitialize)txtTargetFolder.Properties).BeginInit();
+            ((ISupportInitialize)pnlSeparatorTop).BeginInit();
+            ((ISupportInitialize)pnlSeparatorSchedule).BeginInit();
+            ((ISupportInitialize)pnlSeparatorMiddle).BeginInit();
+            ((ISupportInitialize)picIcon).BeginInit();
+            ((ISupportInitialize)pnlConfigContainer).BeginInit();
+            ((ISupportInitialize)numDiffsNumber.Properties).BeginInit();
+            scrollableControl.SuspendLayout();
             SuspendLayout();
             //
-            // panel5
+            // pnlSeparatorBottom
             //
-            panel5.Location = new Point(22, 669);
-            panel5.Name = "";
-            panel5.Size = new Size(511, 2);
-            panel5.TabIndex = 52;
+            pnlSeparatorBottom.Location = new Point(22, 669);
+            pnlSeparatorBottom.Name = "";
+            pnlSeparatorBottom.Size = new Size(511, 2);
+            pnlSeparatorBottom.TabIndex = 52;
             //
-            // radioGroup1
+            // radioScheduleType
             //
-            radioGroup1.EditValue = "None";
-            radioGroup1.Location = new Point(131, 360);
-            radioGroup1.Name = "";
-            radioGroup1.Properties.Appearance.BackColor = Color.Transparent;
-            radioGroup1.Properties.Appearance.Options.UseBackColor = true;
-            radioGroup1.Properties.BorderStyle = BorderStyles.NoBorder;
-            radioGroup1.Properties.Items.AddRange(new RadioGroupItem[]
+            radioScheduleType.EditValue = "None";
+            radioScheduleType.Location = new Point(131, 360);
+            radioScheduleType.Name = "";
+            radioScheduleType.Properties.Appearance.BackColor = Color.Transparent;
+            radioScheduleType.Properties.Appearance.Options.UseBackColor = true;
+            radioScheduleType.Properties.BorderStyle = BorderStyles.NoBorder;
+            radioScheduleType.Properties.Items.AddRange(new RadioGroupItem[]
             {
                 new RadioGroupItem("None", "None"),
                 new RadioGroupItem("Daily", "Daily"),
@@ -253,185 +253,185 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                 new RadioGroupItem("Monthly", "Monthly"),
                 new RadioGroupItem("Yearly", "Yearly")
             });
-            radioGroup1.Size = new Size(353, 21);
-            radioGroup1.TabIndex = 51;
+            radioScheduleType.Size = new Size(353, 21);
+            radioScheduleType.TabIndex = 51;
             //
-            // labelControl3
+            // lblSchedule
             //
-            labelControl3.Location = new Point(46, 364);
-            labelControl3.Name = "";
-            labelControl3.Size = new Size(47, 13);
-            labelControl3.TabIndex = 50;
-            labelControl3.Text = "Schedule:";
+            lblSchedule.Location = new Point(46, 364);
+            lblSchedule.Name = "";
+            lblSchedule.Size = new Size(47, 13);
+            lblSchedule.TabIndex = 50;
+            lblSchedule.Text = "Schedule:";
             //
-            // panel2
+            // pnlScheduleContainer
             //
-            panel2.BorderStyle = BorderStyles.NoBorder;
-            panel2.Location = new Point(24, 387);
-            panel2.Name = "";
-            panel2.Size = new Size(511, 264);
-            panel2.TabIndex = 49;
+            pnlScheduleContainer.BorderStyle = BorderStyles.NoBorder;
+            pnlScheduleContainer.Location = new Point(24, 387);
+            pnlScheduleContainer.Name = "";
+            pnlScheduleContainer.Size = new Size(511, 264);
+            pnlScheduleContainer.TabIndex = 49;
             //
-            // textEdit2
+            // txtTargetFolder
             //
-            textEdit2.Location = new Point(46, 273);
-            textEdit2.Name = "";
-            textEdit2.Size = new Size(387, 20);
-            textEdit2.TabIndex = 37;
+            txtTargetFolder.Location = new Point(46, 273);
+            txtTargetFolder.Name = "";
+            txtTargetFolder.Size = new Size(387, 20);
+            txtTargetFolder.TabIndex = 37;
             //
-            // panel1
+            // pnlSeparatorTop
             //
-            panel1.Location = new Point(24, 71);
-            panel1.Name = "";
-            panel1.Size = new Size(511, 2);
-            panel1.TabIndex = 48;
+            pnlSeparatorTop.Location = new Point(24, 71);
+            pnlSeparatorTop.Name = "";
+            pnlSeparatorTop.Size = new Size(511, 2);
+            pnlSeparatorTop.TabIndex = 48;
             //
-            // panel3
+            // pnlSeparatorSchedule
             //
-            panel3.Location = new Point(24, 346);
-            panel3.Name = "";
-            panel3.Size = new Size(511, 2);
-            panel3.TabIndex = 46;
+            pnlSeparatorSchedule.Location = new Point(24, 346);
+            pnlSeparatorSchedule.Name = "";
+            pnlSeparatorSchedule.Size = new Size(511, 2);
+            pnlSeparatorSchedule.TabIndex = 46;
             //
-            // panel6
+            // pnlSeparatorMiddle
             //
-            panel6.Location = new Point(24, 236);
-            panel6.Name = "";
-            panel6.Size = new Size(511, 2);
-            panel6.TabIndex = 45;
+            pnlSeparatorMiddle.Location = new Point(24, 236);
+            pnlSeparatorMiddle.Name = "";
+            pnlSeparatorMiddle.Size = new Size(511, 2);
+            pnlSeparatorMiddle.TabIndex = 45;
             //
-            // labelControl2
+            // lblDifferentialsNumber
             //
-            labelControl2.Location = new Point(48, 310);
-            labelControl2.Name = "";
-            labelControl2.Size = new Size(197, 13);
-            labelControl2.TabIndex = 44;
-            labelControl2.Text = "Maximum number of differential backups:";
+            lblDifferentialsNumber.Location = new Point(48, 310);
+            lblDifferentialsNumber.Name = "";
+            lblDifferentialsNumber.Size = new Size(197, 13);
+            lblDifferentialsNumber.TabIndex = 44;
+            lblDifferentialsNumber.Text = "Maximum number of differential backups:";
             //
-            // label1
+            // lblTitle
             //
-            label1.AutoSize = true;
-            label1.Font = new Font("", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            label1.Location = new Point(81, 24);
-            label1.Name = "";
-            label1.Size = new Size(116, 16);
-            label1.TabIndex = 42;
-            label1.Text = "Schedule Backup";
+            lblTitle.AutoSize = true;
+            lblTitle.Font = new Font("", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            lblTitle.Location = new Point(81, 24);
+            lblTitle.Name = "";
+            lblTitle.Size = new Size(116, 16);
+            lblTitle.TabIndex = 42;
+            lblTitle.Text = "Schedule Backup";
             //
-            // linkLabel2
+            // linkChangeBackupDir
             //
-            linkLabel2.AutoSize = true;
-            linkLabel2.Location = new Point(451, 276);
-            linkLabel2.Name = "";
-            linkLabel2.Size = new Size(54, 13);
-            linkLabel2.TabIndex = 41;
-            linkLabel2.TabStop = true;
-            linkLabel2.Text = "&Browse...";
+            linkChangeBackupDir.AutoSize = true;
+            linkChangeBackupDir.Location = new Point(451, 276);
+            linkChangeBackupDir.Name = "";
+            linkChangeBackupDir.Size = new Size(54, 13);
+            linkChangeBackupDir.TabIndex = 41;
+            linkChangeBackupDir.TabStop = true;
+            linkChangeBackupDir.Text = "&Browse...";
             //
-            // label2
+            // lblDescription
             //
-            label2.AutoSize = true;
-            label2.Location = new Point(81, 43);
-            label2.Name = "";
-            label2.Size = new Size(338, 13);
-            label2.TabIndex = 40;
-            label2.Text = "Schedule InfoFlo Backup to automatically run at predefined intervals.";
+            lblDescription.AutoSize = true;
+            lblDescription.Location = new Point(81, 43);
+            lblDescription.Name = "";
+            lblDescription.Size = new Size(338, 13);
+            lblDescription.TabIndex = 40;
+            lblDescription.Text = "Schedule InfoFlo Backup to automatically run at predefined intervals.";
             //
-            // pictureBox1
+            // picIcon
             //
-            pictureBox1.Image = StringResources.configuration;
-            pictureBox1.Location = new Point(24, 24);
-            pictureBox1.Name = "";
-            pictureBox1.Size = new Size(32, 32);
-            pictureBox1.SizeMode = PictureBoxSizeMode.AutoSize;
-            pictureBox1.TabIndex = 39;
-            pictureBox1.TabStop = false;
+            picIcon.Image = StringResources.configuration;
+            picIcon.Location = new Point(24, 24);
+            picIcon.Name = "";
+            picIcon.Size = new Size(32, 32);
+            picIcon.SizeMode = PictureBoxSizeMode.AutoSize;
+            picIcon.TabIndex = 39;
+            picIcon.TabStop = false;
             //
-            // simpleButton2
+            // btnSave
             //
-            simpleButton2.Appearance.Font = new Font("", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            simpleButton2.Appearance.ForeColor = Color.FromArgb(64, 64, 64);
-            simpleButton2.Appearance.Options.UseFont = true;
-            simpleButton2.Appearance.Options.UseForeColor = true;
-            simpleButton2.Location = new Point(219, 692);
-            simpleButton2.Name = "";
-            simpleButton2.Size = new Size(136, 29);
-            simpleButton2.TabIndex = 38;
-            simpleButton2.Text = "&Save";
+            btnSave.Appearance.Font = new Font("", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            btnSave.Appearance.ForeColor = Color.FromArgb(64, 64, 64);
+            btnSave.Appearance.Options.UseFont = true;
+            btnSave.Appearance.Options.UseForeColor = true;
+            btnSave.Location = new Point(219, 692);
+            btnSave.Name = "";
+            btnSave.Size = new Size(136, 29);
+            btnSave.TabIndex = 38;
+            btnSave.Text = "&Save";
             //
-            // labelControl1
+            // lblSelectFolder
             //
-            labelControl1.Location = new Point(46, 254);
-            labelControl1.Name = "";
-            labelControl1.Size = new Size(91, 13);
-            labelControl1.TabIndex = 36;
-            labelControl1.Text = "Destination Folder:";
+            lblSelectFolder.Location = new Point(46, 254);
+            lblSelectFolder.Name = "";
+            lblSelectFolder.Size = new Size(91, 13);
+            lblSelectFolder.TabIndex = 36;
+            lblSelectFolder.Text = "Destination Folder:";
             //
-            // panel4
+            // pnlConfigContainer
             //
-            panel4.BorderStyle = BorderStyles.NoBorder;
-            panel4.Location = new Point(24, 88);
-            panel4.Name = "";
-            panel4.Size = new Size(511, 133);
-            panel4.TabIndex = 47;
+            pnlConfigContainer.BorderStyle = BorderStyles.NoBorder;
+            pnlConfigContainer.Location = new Point(24, 88);
+            pnlConfigContainer.Name = "";
+            pnlConfigContainer.Size = new Size(511, 133);
+            pnlConfigContainer.TabIndex = 47;
             //
-            // spinEdit1
+            // numDiffsNumber
             //
-            spinEdit1.EditValue = new decimal(new int[] { 6, 0, 0, 0 });
-            spinEdit1.Location = new Point(262, 307);
-            spinEdit1.Name = "";
-            spinEdit1.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton() });
-            spinEdit1.Properties.IsFloatValue = false;
-            spinEdit1.Properties.Mask.EditMask = "";
-            spinEdit1.Properties.MaxValue = new decimal(new int[] { 100, 0, 0, 0 });
-            spinEdit1.Size = new Size(63, 20);
-            spinEdit1.TabIndex = 43;
+            numDiffsNumber.EditValue = new decimal(new int[] { 6, 0, 0, 0 });
+            numDiffsNumber.Location = new Point(262, 307);
+            numDiffsNumber.Name = "";
+            numDiffsNumber.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton() });
+            numDiffsNumber.Properties.IsFloatValue = false;
+            numDiffsNumber.Properties.Mask.EditMask = "";
+            numDiffsNumber.Properties.MaxValue = new decimal(new int[] { 100, 0, 0, 0 });
+            numDiffsNumber.Size = new Size(63, 20);
+            numDiffsNumber.TabIndex = 43;
             //
-            // xtraScrollableControl1
+            // scrollableControl
             //
-            xtraScrollableControl1.AutoScrollMargin = new Size(0, 24);
-            xtraScrollableControl1.Controls.Add(pictureBox1);
-            xtraScrollableControl1.Controls.Add(panel5);
-            xtraScrollableControl1.Controls.Add(spinEdit1);
-            xtraScrollableControl1.Controls.Add(radioGroup1);
-            xtraScrollableControl1.Controls.Add(panel4);
-            xtraScrollableControl1.Controls.Add(labelControl3);
-            xtraScrollableControl1.Controls.Add(labelControl1);
-            xtraScrollableControl1.Controls.Add(panel2);
-            xtraScrollableControl1.Controls.Add(simpleButton2);
-            xtraScrollableControl1.Controls.Add(textEdit2);
-            xtraScrollableControl1.Controls.Add(label2);
-            xtraScrollableControl1.Controls.Add(panel1);
-            xtraScrollableControl1.Controls.Add(linkLabel2);
-            xtraScrollableControl1.Controls.Add(panel3);
-            xtraScrollableControl1.Controls.Add(label1);
-            xtraScrollableControl1.Controls.Add(panel6);
-            xtraScrollableControl1.Controls.Add(labelControl2);
-            xtraScrollableControl1.Dock = DockStyle.Fill;
-            xtraScrollableControl1.Location = new Point(0, 0);
-            xtraScrollableControl1.Name = "";
-            xtraScrollableControl1.Size = new Size(568, 745);
-            xtraScrollableControl1.TabIndex = 53;
+            scrollableControl.AutoScrollMargin = new Size(0, 24);
+            scrollableControl.Controls.Add(picIcon);
+            scrollableControl.Controls.Add(pnlSeparatorBottom);
+            scrollableControl.Controls.Add(numDiffsNumber);
+            scrollableControl.Controls.Add(radioScheduleType);
+            scrollableControl.Controls.Add(pnlConfigContainer);
+            scrollableControl.Controls.Add(lblSchedule);
+            scrollableControl.Controls.Add(lblSelectFolder);
+            scrollableControl.Controls.Add(pnlScheduleContainer);
+            scrollableControl.Controls.Add(btnSave);
+            scrollableControl.Controls.Add(txtTargetFolder);
+            scrollableControl.Controls.Add(lblDescription);
+            scrollableControl.Controls.Add(pnlSeparatorTop);
+            scrollableControl.Controls.Add(linkChangeBackupDir);
+            scrollableControl.Controls.Add(pnlSeparatorSchedule);
+            scrollableControl.Controls.Add(lblTitle);
+            scrollableControl.Controls.Add(pnlSeparatorMiddle);
+            scrollableControl.Controls.Add(lblDifferentialsNumber);
+            scrollableControl.Dock = DockStyle.Fill;
+            scrollableControl.Location = new Point(0, 0);
+            scrollableControl.Name = "";
+            scrollableControl.Size = new Size(568, 745);
+            scrollableControl.TabIndex = 53;
             //
             // CtrlScheduleBackup
             //
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            Controls.Add(xtraScrollableControl1);
+            Controls.Add(scrollableControl);
             Name = "";
             Size = new Size(568, 745);
-            ((ISupportInitialize)panel5).EndInit();
-            ((ISupportInitialize)radioGroup1.Properties).EndInit();
-            ((ISupportInitialize)panel2).EndInit();
-            ((ISupportInitialize)textEdit2.Properties).EndInit();
-            ((ISupportInitialize)panel1).EndInit();
-            ((ISupportInitialize)panel3).EndInit();
-            ((ISupportInitialize)panel6).EndInit();
-            ((ISupportInitialize)pictureBox1).EndInit();
-            ((ISupportInitialize)panel4).EndInit();
-            ((ISupportInitialize)spinEdit1.Properties).EndInit();
-            xtraScrollableControl1.ResumeLayout(false);
-            xtraScrollableControl1.PerformLayout();
+            ((ISupportInitialize)pnlSeparatorBottom).EndInit();
+            ((ISupportInitialize)radioScheduleType.Properties).EndInit();
+            ((ISupportInitialize)pnlScheduleContainer).EndInit();
+            ((ISupportInitialize)txtTargetFolder.Properties).EndInit();
+            ((ISupportInitialize)pnlSeparatorTop).EndInit();
+            ((ISupportInitialize)pnlSeparatorSchedule).EndInit();
+            ((ISupportInitialize)pnlSeparatorMiddle).EndInit();
+            ((ISupportInitialize)picIcon).EndInit();
+            ((ISupportInitialize)pnlConfigContainer).EndInit();
+            ((ISupportInitialize)numDiffsNumber.Properties).EndInit();
+            scrollableControl.ResumeLayout(false);
+            scrollableControl.PerformLayout();
             ResumeLayout(false);
         }
     }

@@ -34,7 +34,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
 
         private static string[] Save(CtrlScheduleBackup control)
         {
-            return Answering(Field<SimpleButton>(control, "simpleButton2").PerformClick).ToArray();
+            return Answering(Field<SimpleButton>(control, "btnSave").PerformClick).ToArray();
         }
 
         [Fact]
@@ -46,11 +46,11 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 var target = NewFolder();
                 Get<IBackupConfigurationDao>("BackupConfigurationDao").Save(new BackupConfiguration { SourceDir = source, TargetDir = target, MaximumDifferential = 4 });
                 var control = WithoutTasks();
-                var targetBox = Field<TextEdit>(control, "textEdit2");
+                var targetBox = Field<TextEdit>(control, "txtTargetFolder");
                 Assert.Equal(source, SourceBox(control).Text);
                 Assert.Equal(target, targetBox.Text);
-                Assert.Equal(4, Field<SpinEdit>(control, "spinEdit1").Value);
-                Assert.True(((RadioButton)Field<RadioGroup>(control, "radioGroup1").Controls[0]).Checked);
+                Assert.Equal(4, Field<SpinEdit>(control, "numDiffsNumber").Value);
+                Assert.True(((RadioButton)Field<RadioGroup>(control, "radioScheduleType").Controls[0]).Checked);
                 Assert.Null(Field<CtrlScheduleConfig>(control, "_ctrlScheduleConfig").Schedule);
 
                 targetBox.Text = "";
@@ -58,7 +58,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 Assert.Empty(Dao.LoadAll());
 
                 targetBox.Text = target;
-                Field<RadioGroup>(control, "radioGroup1").SelectedIndex = 1;
+                Field<RadioGroup>(control, "radioScheduleType").SelectedIndex = 1;
                 Field<TimeEdit>(Field<CtrlScheduleConfig>(control, "_ctrlScheduleConfig"), "m_timeEditDailyStartTime").EditValue = new DateTime(2026, 1, 1, 2, 30, 0);
                 Assert.Equal(new[] { "保存成功。" }, Save(control));
                 var task = Dao.LoadAll().Single();
@@ -67,7 +67,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 Assert.False(task.Data.ForceFullBackup);
 
                 var again = LoadScheduleBackup();
-                Assert.Equal(1, Field<RadioGroup>(again, "radioGroup1").SelectedIndex);
+                Assert.Equal(1, Field<RadioGroup>(again, "radioScheduleType").SelectedIndex);
                 var time = (DateTime)Field<TimeEdit>(Field<CtrlScheduleConfig>(again, "_ctrlScheduleConfig"), "m_timeEditDailyStartTime").EditValue;
                 Assert.Equal(new TimeSpan(2, 30, 0), time.TimeOfDay);
             });
@@ -79,9 +79,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             Run(() =>
             {
                 var control = WithoutTasks();
-                Field<TextEdit>(control, "textEdit2").Text = NewFolder();
+                Field<TextEdit>(control, "txtTargetFolder").Text = NewFolder();
                 var config = Field<CtrlScheduleConfig>(control, "_ctrlScheduleConfig");
-                var radio = Field<RadioGroup>(control, "radioGroup1");
+                var radio = Field<RadioGroup>(control, "radioScheduleType");
 
                 radio.SelectedIndex = (int)ScheduleType.Weekly;
                 Field<CheckEdit>(config, "m_checkEditWeeklyMonday").Checked = true;
@@ -115,8 +115,8 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             Run(() =>
             {
                 var control = WithoutTasks();
-                Field<TextEdit>(control, "textEdit2").Text = NewFolder();
-                var radio = Field<RadioGroup>(control, "radioGroup1");
+                Field<TextEdit>(control, "txtTargetFolder").Text = NewFolder();
+                var radio = Field<RadioGroup>(control, "radioScheduleType");
                 radio.SelectedIndex = (int)ScheduleType.Daily;
                 Save(control);
                 Assert.Single(Dao.LoadAll());
@@ -136,7 +136,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
         {
             Run(() =>
             {
-                var spin = Field<SpinEdit>(WithoutTasks(), "spinEdit1");
+                var spin = Field<SpinEdit>(WithoutTasks(), "numDiffsNumber");
                 spin.EditValue = 50m;
                 spin.EditValue = 101m;
                 spin.EditValue = -1m;
