@@ -22,11 +22,11 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
         private Thread _thread;
         private System.ComponentModel.IContainer components;
         private MemoEdit txtLog;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl1;
-        private DevExpress.XtraEditors.HyperLinkEdit hyperLinkEdit1;
+        private System.Windows.Forms.Label lblTitle;
+        private System.Windows.Forms.Label lblDescription;
+        private System.Windows.Forms.PictureBox picIcon;
+        private DevExpress.XtraEditors.ProgressBarControl progressBar;
+        private DevExpress.XtraEditors.HyperLinkEdit linkCancel;
 
         public CtrlStatus(IBackupBiz backupBiz)
         {
@@ -38,18 +38,18 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
         private void InitEvent()
         {
-            hyperLinkEdit1.Click += HyperLinkEdit1OnClick;
+            linkCancel.Click += LinkCancelOnClick;
         }
 
-        private void HyperLinkEdit1OnClick(object sender, EventArgs e)
+        private void LinkCancelOnClick(object sender, EventArgs e)
         {
             _backupBiz.Cancel();
         }
 
         private void InitDisplay()
         {
-            label1.Text = LanguageService.GetString("LabelState");
-            label2.Text = LanguageService.GetString("LabelInfo");
+            lblTitle.Text = LanguageService.GetString("LabelState");
+            lblDescription.Text = LanguageService.GetString("LabelInfo");
         }
 
         public void LoadData()
@@ -99,18 +99,18 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             }
         }
 
-        private void DisplayCore(BackupState e)
+        private void DisplayCore(BackupState backupState)
         {
             // 取不到状态时禁用，取到后再启用
-            Enabled = e != null;
-            if (e == null)
+            Enabled = backupState != null;
+            if (backupState == null)
             {
                 return;
             }
 
             var sb = new StringBuilder();
 
-            foreach (var progress in e.BackupProgresses)
+            foreach (var progress in backupState.BackupProgresses)
             {
                 if (progress.IsStart)
                 {
@@ -119,7 +119,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
                 if (progress.Percentage != 0)
                 {
-                    progressBarControl1.EditValue = progress.Percentage;
+                    progressBar.EditValue = progress.Percentage;
                 }
 
                 if (progress.IsError)
@@ -134,7 +134,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
                 if (progress.IsComplete || progress.IsError)
                 {
-                    progressBarControl1.EditValue = 0;
+                    progressBar.EditValue = 0;
                 }
             }
 
@@ -189,15 +189,15 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
         private void InitComponent()
         {
             txtLog = new MemoEdit();
-            label1 = new System.Windows.Forms.Label();
-            label2 = new System.Windows.Forms.Label();
-            pictureBox1 = new System.Windows.Forms.PictureBox();
-            progressBarControl1 = new DevExpress.XtraEditors.ProgressBarControl();
-            hyperLinkEdit1 = new DevExpress.XtraEditors.HyperLinkEdit();
+            lblTitle = new System.Windows.Forms.Label();
+            lblDescription = new System.Windows.Forms.Label();
+            picIcon = new System.Windows.Forms.PictureBox();
+            progressBar = new DevExpress.XtraEditors.ProgressBarControl();
+            linkCancel = new DevExpress.XtraEditors.HyperLinkEdit();
             ((System.ComponentModel.ISupportInitialize)txtLog.Properties).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)progressBarControl1.Properties).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)hyperLinkEdit1.Properties).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)picIcon).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)progressBar.Properties).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)linkCancel.Properties).BeginInit();
             SuspendLayout();
             // 
             // txtLog
@@ -212,68 +212,68 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             txtLog.Size = new System.Drawing.Size(525, 311);
             txtLog.TabIndex = 2;
             // 
-            // label1
+            // lblTitle
             // 
-            label1.AutoSize = true;
-            label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            label1.Location = new System.Drawing.Point(81, 24);
-            label1.Name = "label1";
-            label1.Size = new System.Drawing.Size(51, 16);
-            label1.TabIndex = 15;
-            label1.Text = @"label1";
+            lblTitle.AutoSize = true;
+            lblTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblTitle.Location = new System.Drawing.Point(81, 24);
+            lblTitle.Name = "lblTitle";
+            lblTitle.Size = new System.Drawing.Size(51, 16);
+            lblTitle.TabIndex = 15;
+            lblTitle.Text = @"label1";
             // 
-            // label2
+            // lblDescription
             // 
-            label2.AutoSize = true;
-            label2.Location = new System.Drawing.Point(81, 43);
-            label2.Name = "label2";
-            label2.Size = new System.Drawing.Size(184, 13);
-            label2.TabIndex = 14;
-            label2.Text = @"pictureBox1";
+            lblDescription.AutoSize = true;
+            lblDescription.Location = new System.Drawing.Point(81, 43);
+            lblDescription.Name = "lblDescription";
+            lblDescription.Size = new System.Drawing.Size(184, 13);
+            lblDescription.TabIndex = 14;
+            lblDescription.Text = @"pictureBox1";
             // 
-            // pictureBox1
+            // picIcon
             // 
-            pictureBox1.Location = new System.Drawing.Point(24, 24);
-            pictureBox1.Name = "pictureBox1";
-            pictureBox1.Size = new System.Drawing.Size(32, 32);
-            pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            pictureBox1.TabIndex = 13;
-            pictureBox1.TabStop = false;
+            picIcon.Location = new System.Drawing.Point(24, 24);
+            picIcon.Name = "picIcon";
+            picIcon.Size = new System.Drawing.Size(32, 32);
+            picIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            picIcon.TabIndex = 13;
+            picIcon.TabStop = false;
             // 
-            // progressBarControl1
+            // progressBar
             // 
-            progressBarControl1.Location = new System.Drawing.Point(24, 81);
-            progressBarControl1.Name = "progressBarControl1";
-            progressBarControl1.Size = new System.Drawing.Size(463, 18);
-            progressBarControl1.TabIndex = 16;
+            progressBar.Location = new System.Drawing.Point(24, 81);
+            progressBar.Name = "progressBar";
+            progressBar.Size = new System.Drawing.Size(463, 18);
+            progressBar.TabIndex = 16;
             // 
-            // hyperLinkEdit1
+            // linkCancel
             // 
-            hyperLinkEdit1.EditValue = @"Cancel";
-            hyperLinkEdit1.Location = new System.Drawing.Point(506, 81);
-            hyperLinkEdit1.Name = "hyperLinkEdit1";
-            hyperLinkEdit1.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            hyperLinkEdit1.Properties.Appearance.Options.UseBackColor = true;
-            hyperLinkEdit1.Properties.BorderStyle = BorderStyles.NoBorder;
-            hyperLinkEdit1.Size = new System.Drawing.Size(43, 18);
-            hyperLinkEdit1.TabIndex = 17;
+            linkCancel.EditValue = @"Cancel";
+            linkCancel.Location = new System.Drawing.Point(506, 81);
+            linkCancel.Name = "linkCancel";
+            linkCancel.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            linkCancel.Properties.Appearance.Options.UseBackColor = true;
+            linkCancel.Properties.BorderStyle = BorderStyles.NoBorder;
+            linkCancel.Size = new System.Drawing.Size(43, 18);
+            linkCancel.TabIndex = 17;
             // 
             // CtrlStatus
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            Controls.Add(hyperLinkEdit1);
-            Controls.Add(progressBarControl1);
-            Controls.Add(label1);
-            Controls.Add(label2);
-            Controls.Add(pictureBox1);
+            Controls.Add(linkCancel);
+            Controls.Add(progressBar);
+            Controls.Add(lblTitle);
+            Controls.Add(lblDescription);
+            Controls.Add(picIcon);
             Controls.Add(txtLog);
             Name = @"CtrlStatus";
             Size = new System.Drawing.Size(568, 449);
             ((System.ComponentModel.ISupportInitialize)txtLog.Properties).EndInit();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).EndInit();
-            ((System.ComponentModel.ISupportInitialize)progressBarControl1.Properties).EndInit();
-            ((System.ComponentModel.ISupportInitialize)hyperLinkEdit1.Properties).EndInit();
+            ((System.ComponentModel.ISupportInitialize)picIcon).EndInit();
+            ((System.ComponentModel.ISupportInitialize)progressBar.Properties).EndInit();
+            ((System.ComponentModel.ISupportInitialize)linkCancel.Properties).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }

@@ -99,7 +99,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 var target = NewFolder();
                 var form = MainWindow();
                 Go(form, source, target);
-                Click(Field<HyperLinkEdit>(Field<CtrlStatus>(form, "m_CtrlStatus"), "hyperLinkEdit1"));
+                Click(Field<HyperLinkEdit>(Field<CtrlStatus>(form, "m_CtrlStatus"), "linkCancel"));
 
                 Assert.Contains("Error 已取消。", WaitForBackup(form, source, target, "已取消"));
                 Assert.Empty(Directory.GetFiles(target));
