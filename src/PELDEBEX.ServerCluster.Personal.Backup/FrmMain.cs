@@ -114,9 +114,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 		/// <summary>
 		/// 立即备份或恢复 启动事件
 		/// </summary>
-		/// <param name="e">事件源</param>
-		/// <param name="o">事件参数</param>
-		private void m_Ctrl_EventHandleStarted(object e, EventArgs o)
+		/// <param name="sender">事件源</param>
+		/// <param name="e">事件参数</param>
+		private void m_Ctrl_EventHandleStarted(object sender, EventArgs e)
 		{
 			tcMain.SelectedTabPage = tpStatus;
 		}
@@ -124,25 +124,25 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 		/// <summary>
 		/// 主窗口选中页发生变化事件
 		/// </summary>
-		/// <param name="e">事件源</param>
-		/// <param name="o">事件参数</param>
-		private void m_tcMain_SelectedPageChanged(object e, TabPageChangedEventArgs o)
+		/// <param name="sender">事件源</param>
+		/// <param name="e">事件参数</param>
+		private void m_tcMain_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
 		{
-			if (!Equals(o.Page, tpHome))
+			if (!Equals(e.Page, tpHome))
 			{
-				if (Equals(o.Page, tpBackupNow))
+				if (Equals(e.Page, tpBackupNow))
 				{
 					m_CtrlBackupNow.LoadData();
 				}
-				else if (Equals(o.Page, tpScheduleBackup))
+				else if (Equals(e.Page, tpScheduleBackup))
 				{
 					m_CtrlScheduleBackup.LoadData();
 				}
-				else if (Equals(o.Page, tpRestore))
+				else if (Equals(e.Page, tpRestore))
 				{
 					m_CtrlRestore.LoadData();
 				}
-				else if (Equals(o.Page, tpStatus))
+				else if (Equals(e.Page, tpStatus))
 				{
 					m_CtrlStatus.LoadData();
 				}
@@ -152,9 +152,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 		/// <summary>
 		/// 主窗口 关闭事件
 		/// </summary>
-		/// <param name="e">事件源</param>
-		/// <param name="o">事件参数</param>
-		private void m_FrmMain_FormClosing(object e, FormClosingEventArgs o)
+		/// <param name="sender">事件源</param>
+		/// <param name="e">事件参数</param>
+		private void m_FrmMain_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			var kMachine = LanguageService.GetString("机构.TextMiddle");
 			var content = string.Format(LanguageService.GetString("主窗口.TextClosingToExitApp"), kMachine);
@@ -162,16 +162,16 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 
 			if (PELDEBEXMessageBox.Show(this, content, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 			{
-				o.Cancel = true;
+				e.Cancel = true;
 			}
 		}
 
 		/// <summary>
 		/// 主窗口 关闭按钮 点击事件
 		/// </summary>
-		/// <param name="e">事件源</param>
-		/// <param name="o">事件参数</param>
-		private void m_btnClose_Click(object e, EventArgs o)
+		/// <param name="sender">事件源</param>
+		/// <param name="e">事件参数</param>
+		private void m_btnClose_Click(object sender, EventArgs e)
 		{
 			Close();
 		}

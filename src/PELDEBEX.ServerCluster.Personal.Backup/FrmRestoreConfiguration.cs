@@ -38,9 +38,9 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 		/// <summary>
 		/// 窗口 加载事件
 		/// </summary>
-		/// <param name="e">事件源</param>
-		/// <param name="o">事件参数</param>
-		private void m_FrmRestoreConfiguration_Load(object e, EventArgs o)
+		/// <param name="sender">事件源</param>
+		/// <param name="e">事件参数</param>
+		private void m_FrmRestoreConfiguration_Load(object sender, EventArgs e)
 		{
 			ctrlRestoreConfiguration.RestoreConfiguration = m_RestoreConfigurationDao.Get();
 		}
@@ -48,11 +48,11 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 		/// <summary>
 		/// 保存事件
 		/// </summary>
-		/// <param name="e">事件源</param>
-		/// <param name="o">事件参数</param>
-		private void m_ctrlRestoreConfiguration_Saved(object e, RestoreConfigurationSaveEventArgs o)
+		/// <param name="sender">事件源</param>
+		/// <param name="e">事件参数</param>
+		private void m_ctrlRestoreConfiguration_Saved(object sender, RestoreConfigurationSaveEventArgs e)
 		{
-			m_RestoreConfigurationDao.Save(o.RestoreConfiguration);
+			m_RestoreConfigurationDao.Save(e.RestoreConfiguration);
 
 			Close();
 		}
@@ -79,21 +79,21 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 		private void InitializeComponent()
 		{
 			var resources = new ComponentResourceManager(typeof(FrmRestoreConfiguration));
-			this.radialMenu1 = new PanelControl();
+			this.pcMain = new PanelControl();
 			this.ctrlRestoreConfiguration = new CtrlRestoreConfiguration();
-			((ISupportInitialize)(this.radialMenu1)).BeginInit();
-			this.radialMenu1.SuspendLayout();
+			((ISupportInitialize)(this.pcMain)).BeginInit();
+			this.pcMain.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// radialMenu1
+			// pcMain
 			// 
-			this.radialMenu1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-			this.radialMenu1.Controls.Add(this.ctrlRestoreConfiguration);
-			this.radialMenu1.Dock = DockStyle.Fill;
-			this.radialMenu1.Location = new System.Drawing.Point(0, 0);
-			this.radialMenu1.Name = "radialMenu1";
-			this.radialMenu1.Size = new System.Drawing.Size(495, 161);
-			this.radialMenu1.TabIndex = 0;
+			this.pcMain.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+			this.pcMain.Controls.Add(this.ctrlRestoreConfiguration);
+			this.pcMain.Dock = DockStyle.Fill;
+			this.pcMain.Location = new System.Drawing.Point(0, 0);
+			this.pcMain.Name = "pcMain";
+			this.pcMain.Size = new System.Drawing.Size(495, 161);
+			this.pcMain.TabIndex = 0;
 			// 
 			// ctrlRestoreConfiguration
 			// 
@@ -108,18 +108,18 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(495, 161);
-			this.Controls.Add(this.radialMenu1);
+			this.Controls.Add(this.pcMain);
 			this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
 			this.Name = "FrmRestoreConfiguration";
 			this.Text = "FrmRestoreConfiguration";
-			((ISupportInitialize)(this.radialMenu1)).EndInit();
-			this.radialMenu1.ResumeLayout(false);
+			((ISupportInitialize)(this.pcMain)).EndInit();
+			this.pcMain.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 
 		private IContainer components;
 
-		private PanelControl radialMenu1;
+		private PanelControl pcMain;
 		private CtrlRestoreConfiguration ctrlRestoreConfiguration;
 		#endregion
 	}
