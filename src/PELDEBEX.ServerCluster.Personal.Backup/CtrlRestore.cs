@@ -79,18 +79,18 @@ public class CtrlRestore : XtraUserControl
 		}
 		catch (Exception exception)
 		{
-			string @string = LanguageService.GetString(ClientStrings.Decoder.Get(7634));
-			string string2 = LanguageService.GetString(ClientStrings.Decoder.Get(354));
+			string message = LanguageService.GetString(ClientStrings.Decoder.Get(7634));
+			string caption = LanguageService.GetString(ClientStrings.Decoder.Get(354));
 			Enabled = false;
-			PELDEBEXMessageBox.Show(@string, string2, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-			Logger.LogError(exception, ClientStrings.Decoder.Get(466), Array.Empty<object>());
+			PELDEBEXMessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			Logger.LogError(exception, ClientStrings.Decoder.Get(466));
 			return;
 		}
 		Enabled = true;
 		treeListRestores.ClearNodes();
 		foreach (RestoreEntity item in list)
 		{
-			TreeListNode obj = treeListRestores.AppendNode(new object[]
+			TreeListNode node = treeListRestores.AppendNode(new object[]
 			{
 				item.Date.ToLocalTime(),
 				item.IsFullBackup ? ClientStrings.Decoder.Get(7754) : ClientStrings.Decoder.Get(7746),
@@ -99,7 +99,7 @@ public class CtrlRestore : XtraUserControl
 				item.Size,
 				item.Status
 			}, null);
-			obj.Tag = item;
+			node.Tag = item;
 		}
 		UpdateButtonStates(this, EventArgs.Empty);
 	}
@@ -188,7 +188,7 @@ public class CtrlRestore : XtraUserControl
 		string fileName = openFileDialog.FileName;
 		string extension = Path.GetExtension(fileName);
 		RestoreEntity restoreEntity;
-		string @string = LanguageService.GetString(ClientStrings.Decoder.Get(8758));
+		string caption = LanguageService.GetString(ClientStrings.Decoder.Get(8758));
 		if (string.Compare(extension, ClientStrings.Decoder.Get(8838), StringComparison.OrdinalIgnoreCase) == 0)
 		{
 			restoreEntity = LoadFromConfigFile(fileName);
@@ -211,13 +211,13 @@ public class CtrlRestore : XtraUserControl
 		}
 		else if (string.Compare(extension, ClientStrings.Decoder.Get(8864), StringComparison.OrdinalIgnoreCase) == 0)
 		{
-			string text = fileName + ClientStrings.Decoder.Get(8838);
-			if (!File.Exists(text))
+			string metaFile = fileName + ClientStrings.Decoder.Get(8838);
+			if (!File.Exists(metaFile))
 			{
-				PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), text), @string, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), metaFile), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			restoreEntity = LoadFromConfigFile(text);
+			restoreEntity = LoadFromConfigFile(metaFile);
 			if (restoreEntity == null)
 			{
 				return;
@@ -225,11 +225,11 @@ public class CtrlRestore : XtraUserControl
 		}
 		else
 		{
-			PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8962)), fileName), @string, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8962)), fileName), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return;
 		}
 		_restoreDao.Save(restoreEntity);
-		bool flag = false;
+		bool updated = false;
 		foreach (TreeListNode node in treeListRestores.Nodes)
 		{
 			if (string.Compare((string)node.GetValue(colDestination), restoreEntity.Destination, StringComparison.OrdinalIgnoreCase) == 0)
@@ -241,13 +241,13 @@ public class CtrlRestore : XtraUserControl
 				node.SetValue(colSize, restoreEntity.Size);
 				node.SetValue(colStatus, restoreEntity.Status);
 				node.Tag = restoreEntity;
-				flag = true;
+				updated = true;
 				treeListRestores.Selection.Clear();
 				treeListRestores.Selection.Add(node);
 				treeListRestores.FocusedNode = node;
 			}
 		}
-		if (!flag)
+		if (!updated)
 		{
 			TreeListNode treeListNode = treeListRestores.AppendNode(new object[]
 			{
@@ -267,7 +267,7 @@ public class CtrlRestore : XtraUserControl
 
 	private RestoreEntity LoadFromConfigFile(string configFile)
 	{
-		string @string = LanguageService.GetString(ClientStrings.Decoder.Get(8758));
+		string caption = LanguageService.GetString(ClientStrings.Decoder.Get(8758));
 		try
 		{
 			string directoryName = Path.GetDirectoryName(configFile);
@@ -279,7 +279,7 @@ public class CtrlRestore : XtraUserControl
 			{
 				if (!File.Exists(restoreEntity.Destination))
 				{
-					PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), restoreEntity.Destination), @string, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), restoreEntity.Destination), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return null;
 				}
 			}
@@ -287,12 +287,12 @@ public class CtrlRestore : XtraUserControl
 			{
 				if (!File.Exists(restoreEntity.FullBackupFile))
 				{
-					PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), restoreEntity.FullBackupFile), @string, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), restoreEntity.FullBackupFile), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return null;
 				}
 				if (!File.Exists(restoreEntity.Destination))
 				{
-					PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), restoreEntity.Destination), @string, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					PELDEBEXMessageBox.Show(string.Format(LanguageService.GetString(ClientStrings.Decoder.Get(8876)), restoreEntity.Destination), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return null;
 				}
 			}
@@ -300,8 +300,8 @@ public class CtrlRestore : XtraUserControl
 		}
 		catch (Exception exception)
 		{
-			Logger.LogError(exception, ClientStrings.Decoder.Get(9042), Array.Empty<object>());
-			PELDEBEXMessageBox.Show(LanguageService.GetString(ClientStrings.Decoder.Get(8962), new object[] { configFile }), @string, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			Logger.LogError(exception, ClientStrings.Decoder.Get(9042));
+			PELDEBEXMessageBox.Show(LanguageService.GetString(ClientStrings.Decoder.Get(8962), configFile), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return null;
 		}
 	}

@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using Spring.Context.Support;
 using PELDEBEX.Client.Language;
@@ -60,7 +59,7 @@ namespace Launcher
 		private static void m_InitializeConfigurationUtils()
 		{
 			GlobalConfigurationUtils.InitConfiguration(PELDEBEX.ServerCluster.Personal.Backup.Properties.Resources.AppSettings);
-			LogProviderUtils.InitLogging((IConfiguration)null);
+			LogProviderUtils.InitLogging(null);
 		}
 	}
 }
