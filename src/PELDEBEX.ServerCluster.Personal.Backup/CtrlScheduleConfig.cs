@@ -815,12 +815,12 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             m_timeEditYearlyStartTime.Size = new Size(100, 20);
             m_timeEditYearlyStartTime.TabIndex = 18;
             // 
-            // ctrlScheduleConfig
+            // CtrlScheduleConfig
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             Controls.Add(m_xtraTabControl);
-            Name = "ctrlScheduleConfig";
+            Name = "CtrlScheduleConfig";
             Size = new Size(511, 246);
             ((ISupportInitialize)(m_xtraTabControl)).EndInit();
             m_xtraTabControl.ResumeLayout(false);
