@@ -107,7 +107,10 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
             foreach (BackupProgress progress in backupState.BackupProgresses)
             {
                 if (progress.IsStart)
+                {
                     m_memoEditStatus.Text = string.Empty;
+                    statusTemp.Clear();
+                }
 
                 if (progress.Percentage != 0)
                     m_pgbMain.EditValue = progress.Percentage;

@@ -308,10 +308,13 @@ public class CtrlRestore : XtraUserControl
 
 	private void BtnConfiguration_Click(object sender, EventArgs e)
 	{
-		new FrmRestoreConfiguration(_restoreConfigurationDao)
+		using (FrmRestoreConfiguration frmRestoreConfiguration = new FrmRestoreConfiguration(_restoreConfigurationDao)
 		{
 			StartPosition = FormStartPosition.CenterParent
-		}.ShowDialog();
+		})
+		{
+			frmRestoreConfiguration.ShowDialog();
+		}
 	}
 
 	protected override void Dispose(bool disposing)

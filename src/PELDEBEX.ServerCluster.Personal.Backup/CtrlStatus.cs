@@ -115,6 +115,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup
                 if (progress.IsStart)
                 {
                     txtLog.Text = string.Empty;
+                    sb.Clear();
                 }
 
                 if (progress.Percentage != 0)

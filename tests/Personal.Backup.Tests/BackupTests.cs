@@ -122,7 +122,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
         }
 
         /// <summary>
-        /// A backup service whose first GetState fails, as in a short outage.
+        /// A backup service whose first GetState fails, as in a short outage, and whose second ends one run and starts the next.
         /// </summary>
         private class OutageBackupBiz : IBackupBiz
         {
@@ -138,7 +138,13 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 {
                     throw new InvalidOperationException("outage");
                 }
-                return new BackupState();
+                var state = new BackupState();
+                if (Calls == 2)
+                {
+                    state.BackupProgresses.Add(new BackupProgress { Message = "old" });
+                    state.BackupProgresses.Add(new BackupProgress { IsStart = true, Message = "new" });
+                }
+                return state;
             }
 
             public void Cancel() { }
@@ -163,6 +169,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
             });
             Assert.True(SpinWait.SpinUntil(() => backupBiz.Calls >= 3, 10000));
             Run(() => Assert.True(status.Enabled));
+            Run(() => Assert.Equal("new", Field<MemoEdit>(status, "txtLog").Text.Trim()));
 
             Run(window.Dispose);
             Assert.True(Field<Thread>(status, "_thread").Join(5000));

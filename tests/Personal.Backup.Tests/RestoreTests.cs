@@ -178,8 +178,10 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 dao.Save(new RestoreConfiguration { RestoreDir = before });
                 var restore = SelectTab<CtrlRestore>(MainWindow(), "tpRestore", "m_CtrlRestore");
                 string shown = null;
+                Form shownDialog = null;
                 Answering(Field<SimpleButton>(restore, "btnConfiguration").PerformClick, dialog =>
                 {
+                    shownDialog = dialog;
                     var configuration = Field<CtrlRestoreConfiguration>(dialog, "ctrlRestoreConfiguration");
                     var folder = Field<TextEdit>(configuration, "txtRestoreDir");
                     shown = folder.Text;
@@ -188,6 +190,7 @@ namespace PELDEBEX.ServerCluster.Personal.Backup.Tests
                 });
                 Assert.Equal(before, shown);
                 Assert.Equal(after, dao.Get().RestoreDir);
+                Assert.True(shownDialog.IsDisposed);
             });
         }
     }
